@@ -45,14 +45,14 @@ public class SimpleAI : MonoBehaviour {
 	void OnBecameVisible()
 	{
 		if(offscreenIndicator){
-			offscreenIndicator.GetComponent<GUITexture>().enabled = true;
+			offscreenIndicator.GetComponent<GUITexture>().enabled = false;
 		}
 		Debug.Log ("Became Visible");
 	}	
 	void OnBecameInvisible()
 	{
 		if(offscreenIndicator){
-			offscreenIndicator.GetComponent<GUITexture>().enabled = false;
+			offscreenIndicator.GetComponent<GUITexture>().enabled = true;
 		}
 
 		Debug.Log ("Became Invisible");

@@ -1,0 +1,25 @@
+// The engine's part: builds a scene and runs its frames.
+using UnityEngine;
+
+public static class Example {
+	public static SimpleAI Scene() {
+		GameObject.all.Clear();
+		Camera.main = new Camera();
+		var character = new GameObject();
+		character.AddComponent<NavMeshAgent>();
+		character.AddComponent<PlayerAnimator>();
+		var ai = character.AddComponent<SimpleAI>();
+		ai.kingTexture = new Texture();
+		return ai;
+	}
+
+	static void Main() {
+		var ai = Scene();
+		ai.isVIP = true;
+		for (int second = 1; second <= 30; second++) {
+			if (second == 20) ai.gameObject.SendMessage("TakeDamage");
+			Time.Run(50);
+			Debug.Log($"{second}s: {ai.transform.position}");
+		}
+	}
+}
