@@ -19,7 +19,8 @@ public static class Example {
 		for (int second = 1; second <= 30; second++) {
 			if (second == 20) ai.gameObject.SendMessage("TakeDamage");
 			Time.Run(50);
-			Debug.Log($"{second}s: {ai.transform.position}");
+			Vector3 p = ai.transform.position;
+			Debug.Log($"{second}s: ({p.x:F2}, {p.z:F2})");
 		}
 	}
 }

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine and TNet: the members the project calls, and a frame loop.
+// Stand-in for the Unity engine and TNet, with a frame loop.
 using System;
 using System.Collections;
 using System.Collections.Generic;
