@@ -1,15 +1,15 @@
-// The engine's part: builds a scene and runs its frames.
+// The engine's part: a scene and its frames.
 using UnityEngine;
 
 public static class Example {
 	public static SimpleAI Scene() {
 		GameObject.all.Clear();
-		Camera.main = new Camera();
+		Camera.main = new();
 		var character = new GameObject();
 		character.AddComponent<NavMeshAgent>();
 		character.AddComponent<PlayerAnimator>();
 		var ai = character.AddComponent<SimpleAI>();
-		ai.kingTexture = new Texture();
+		ai.kingTexture = new();
 		return ai;
 	}
 

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine and TNet, with a frame loop.
+// Stand-in for Unity and TNet.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -65,7 +65,6 @@ namespace UnityEngine {
 	}
 
 	public class NavMeshAgent : Behaviour {
-		public float speed = 3.5f;
 		public bool hasPath;
 		public Vector3 destination, velocity;
 		public void SetDestination(Vector3 target) { destination = target; hasPath = true; }
@@ -73,9 +72,9 @@ namespace UnityEngine {
 		void Update() {
 			if (!hasPath) return;
 			Vector3 p = transform.position;
-			float x = destination.x - p.x, z = destination.z - p.z, way = MathF.Sqrt(x * x + z * z), step = speed * Time.deltaTime;
+			float x = destination.x - p.x, z = destination.z - p.z, way = MathF.Sqrt(x * x + z * z), step = 3.5f * Time.deltaTime;
 			if (way <= step) { transform.position = destination; Stop(); return; }
-			velocity = new(x / way * speed, 0, z / way * speed);
+			velocity = new(x / way * 3.5f, 0, z / way * 3.5f);
 			transform.position = new(p.x + x / way * step, p.y, p.z + z / way * step);
 		}
 	}

@@ -1,7 +1,6 @@
 using UnityEngine;
 using Xunit;
 
-// One class: the scene is static.
 public class SimpleAITests {
 	static GameObject Marker() => GameObject.all.Find(g => g.GetComponent<ObjectLabel>());
 
@@ -23,7 +22,7 @@ public class SimpleAITests {
 		var texture = Marker().GetComponent<GUITexture>();
 		Time.Run(1);
 		Assert.False(texture.enabled);
-		ai.transform.position = new Vector3(10, 0, 0);
+		ai.transform.position = new(10, 0, 0);
 		Time.Run(1);
 		Assert.True(texture.enabled);
 		Assert.Equal(0.95f, texture.transform.position.x);
