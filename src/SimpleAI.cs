@@ -144,6 +144,8 @@ public class SimpleAI : MonoBehaviour {
 		is_dead = false;
 		animator.Die(false);
 		canPathfind = true;
+		if(TNManager.isHosting)
+			agent.Resume();
 	}
 
 	IEnumerator GetNewPath()

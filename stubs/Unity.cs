@@ -65,15 +65,17 @@ namespace UnityEngine {
 	}
 
 	public class NavMeshAgent : Behaviour {
-		public bool hasPath;
+		public bool hasPath, stopped;
 		public Vector3 destination, velocity;
 		public void SetDestination(Vector3 target) { destination = target; hasPath = true; }
-		public void Stop() { hasPath = false; velocity = default; }
+		public void Stop() => stopped = true;
+		public void Resume() => stopped = false;
 		void Update() {
-			if (!hasPath) return;
+			velocity = default;
+			if (!hasPath || stopped) return;
 			Vector3 p = transform.position;
 			float x = destination.x - p.x, z = destination.z - p.z, way = MathF.Sqrt(x * x + z * z), step = 3.5f * Time.deltaTime;
-			if (way <= step) { transform.position = destination; Stop(); return; }
+			if (way <= step) { transform.position = destination; hasPath = false; return; }
 			velocity = new(x / way * 3.5f, 0, z / way * 3.5f);
 			transform.position = new(p.x + x / way * step, p.y, p.z + z / way * step);
 		}

@@ -39,8 +39,9 @@ public class SimpleAITests {
 		ai.gameObject.SendMessage("TakeDamage");
 		Time.Run(240);
 		Assert.True(animator.is_dead);
-		Time.Run(20);
+		Time.Run(420);
 		Assert.Equal(vip, animator.is_dead);
+		Assert.Equal(vip, ai.transform.position == default);
 		Assert.False(Marker());
 	}
 }
