@@ -83,8 +83,7 @@ public class SimpleAI : MonoBehaviour {
 	bool isVisible()
 	{
 		Vector3 screenPos = Camera.main.WorldToScreenPoint (transform.position);
-		bool onScreen = screenPos.x > 0.0f && screenPos.x < Camera.main.pixelWidth && screenPos.y > 0.0f && screenPos.y < Camera.main.pixelHeight;
-		return onScreen;
+		return screenPos.x > 0.0f && screenPos.x < Camera.main.pixelWidth && screenPos.y > 0.0f && screenPos.y < Camera.main.pixelHeight;
 	}
 
 	void LateUpdate () {
