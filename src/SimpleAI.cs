@@ -20,11 +20,11 @@ public class SimpleAI : MonoBehaviour {
 			if(_isVIP){
 				if(offscreenIndicator == null){
 					offscreenIndicator = new GameObject ();
-					ObjectLabel indi = offscreenIndicator.AddComponent<ObjectLabel> ();
-					indi.target = transform;
-					GUITexture nd = indi.GetComponent<GUITexture> ();
-					nd.texture = kingTexture;
-					nd.transform.localScale = new Vector3(32.0f/Screen.width * 1.77f, 56.64f/Screen.height, 0);
+					ObjectLabel label = offscreenIndicator.AddComponent<ObjectLabel> ();
+					label.target = transform;
+					GUITexture image = label.GetComponent<GUITexture> ();
+					image.texture = kingTexture;
+					image.transform.localScale = new Vector3(32.0f/Screen.width * 1.77f, 56.64f/Screen.height, 0);
 				}
 
 			}else{
